@@ -1,3 +1,5 @@
+//Begin class TrangDong
+
 using System;
 using System.Web;
 using System.Web.Security;
@@ -6,38 +8,34 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
-public partial class quantri_SuaTrangDong : System.Web.UI.Page
+public partial class quantri_TrangDong : System.Web.UI.Page
 {
+
+    //Begin method Page_Load
     protected void Page_Load(object sender, EventArgs e)
-    {     
+    {
+        // The page key comes from the "ten" query value; without it the user is sent back to the
+        // start page.
         if (Request.QueryString["ten"] != null)
         {
-            string FileName = Request.QueryString["ten"].ToString();
-            TrangDong _trangdong = TrangDong_BLL.LayRaTheoID(FileName);
-            this.ltlTieuDe.Text = _trangdong.TieuDe;
-            if (!this.Page.IsPostBack)
-            {
-                this.txt_ThongTinChiTiet.Value = _trangdong.ChiTiet;
-                
-            }
+            string khoa = Request.QueryString["ten"].ToString();
+            TrangDong td = TrangDong_BLL.LayRaTheoID(khoa);
+            ltlTieuDe.Text = td.TieuDe;
+            ltlChiTiet.Text = td.ChiTiet;
         }
         else
         {
             Response.Redirect("default.aspx");
         }
     }
-    protected void btnLuuLai_Click(object sender, EventArgs e)
+    //End method Page_Load
+    protected void btnSua_Click(object sender, EventArgs e)
     {
-        string FileName = Request.QueryString["ten"].ToString();
-        TrangDong _trangdong = TrangDong_BLL.LayRaTheoID(FileName);
-        _trangdong.ChiTiet = this.txt_ThongTinChiTiet.Value;
-        TrangDong_BLL.Sua(_trangdong);
-        Response.Redirect("TrangDong.aspx?ten=" + FileName);
-
-    }
-    protected void btnHuyBo_Click(object sender, EventArgs e)
-    {
-        string FileName = Request.QueryString["ten"].ToString();
-        Response.Redirect("TrangDong.aspx?ten=" + FileName);
+        // A postback goes to the same URL, so "ten" is still in the query string when the edit
+        // button is clicked.
+        string khoa = Request.QueryString["ten"].ToString();
+        Response.Redirect("SuaTrangDong.aspx?ten=" + khoa);
     }
 }
+
+//End class TrangDong
