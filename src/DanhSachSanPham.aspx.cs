@@ -60,7 +60,7 @@ public partial class quantri_DanhSachSanPham : System.Web.UI.Page
                 long ID = long.Parse(eventArgument);
                 // Response.Redirect ends the request here, so the later checks do not run for an
                 // edit.
-                Response.Redirect("suasanpham.aspx?ID=" + ID);
+                Response.Redirect("SuaSanPham.aspx?ID=" + ID);
             }
             if (eventSourceID.Equals("PageIndex"))
             {

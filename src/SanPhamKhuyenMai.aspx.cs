@@ -20,7 +20,7 @@ public partial class quantri_SanPhamKhuyenMai : System.Web.UI.Page
             if (PostBackControl.Equals("sua_SP"))
             {
                 long id = long.Parse(Value);
-                Response.Redirect("suasanpham.aspx?ID=" + id);
+                Response.Redirect("SuaSanPham.aspx?ID=" + id);
             }
         }
     }

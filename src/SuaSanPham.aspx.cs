@@ -166,9 +166,13 @@ public partial class quantri_SuaSanPham : System.Web.UI.Page
         string anhdaidienthumbpath = Server.MapPath("../images/sanpham/thumb/" + AnhDaiDien);
         string anhdaidienpath = Server.MapPath("../images/sanpham/" + AnhDaiDien);
         // File.Delete does nothing when the file is absent, so removing a picture twice does not
-        // throw.
-        File.Delete(anhdaidienthumbpath);
-        File.Delete(anhdaidienpath);
+        // throw; the shared placeholder is left alone, as ChiTietSanPham's delete does.
+        if (AnhDaiDien != "noimage.jpg")
+        {
+            File.Delete(anhdaidienthumbpath);
+            File.Delete(anhdaidienpath);
+        }
+        this.ViewState["AnhDaiDien"] = null;
         this.img_Anh.ImageUrl = "";
         ful_Anh.Visible = true;
         btnUpload.Visible = true;

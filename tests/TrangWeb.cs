@@ -8,6 +8,9 @@ using Xunit;
 public record Trang(HttpStatusCode Ma, string ChuyenDen, string Html, string DiaChi)
 {
     public bool Co(string chu) => WebUtility.HtmlDecode(Html).Contains(chu);
+
+    /// <summary>The value the field whose name ends with ten would post; null when none.</summary>
+    public string GiaTri(string ten) => TrangWeb.Truong(Html).LastOrDefault(p => p.Key.EndsWith("$" + ten)).Value;
 }
 
 /// <summary>
@@ -68,22 +71,8 @@ public class TrangWeb : IDisposable
 
     public Trang Gui(HttpClient may, Trang trang, Dictionary<string, string> truong, string suKien = null, string thamSo = null, (string, byte[])? tep = null)
     {
-        var giaTri = new List<KeyValuePair<string, string>>();
         string html = trang.Html;
-        foreach (Match m in Regex.Matches(html, "<input ([^>]*)>"))
-        {
-            string a = m.Groups[1].Value, loai = Thuoc(a, "type"), ten = Thuoc(a, "name");
-            if (ten != null && (loai == "hidden" || loai == "text" || loai == "password" || (loai == "checkbox" && a.Contains("checked"))))
-                giaTri.Add(new(ten, WebUtility.HtmlDecode(Thuoc(a, "value") ?? (loai == "checkbox" ? "on" : ""))));
-        }
-        foreach (Match m in Regex.Matches(html, "<select [^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-        {
-            var chon = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
-            if (!chon.Success) chon = Regex.Match(m.Groups[2].Value, "<option[^>]* value=\"([^\"]*)\"");
-            if (chon.Success) giaTri.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(chon.Groups[1].Value)));
-        }
-        foreach (Match m in Regex.Matches(html, "<textarea [^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-            giaTri.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'))));
+        var giaTri = Truong(html);
         foreach (var (ten, gt) in truong)
         {
             string ten_day_du = Regex.Match(html, "name=\"([^\"]*\\$" + Regex.Escape(ten) + ")\"").Groups[1].Value;
@@ -118,6 +107,30 @@ public class TrangWeb : IDisposable
 
     /// <summary>A 4×2 PNG picture to upload.</summary>
     public static readonly byte[] Anh = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAAAQAAAACCAIAAADwyuo0AAAAEElEQVR4nGM4YWQERwzIHAB+qglhzEG8IAAAAABJRU5ErkJggg==");
+
+    /// <summary>The form's fields with the values a browser would post.</summary>
+    public static List<KeyValuePair<string, string>> Truong(string html)
+    {
+        var giaTri = new List<KeyValuePair<string, string>>();
+        foreach (Match m in Regex.Matches(html, "<input ([^>]*)>"))
+        {
+            string a = m.Groups[1].Value, loai = Thuoc(a, "type"), ten = Thuoc(a, "name");
+            if (ten != null && (loai == "hidden" || loai == "text" || loai == "password" || (loai == "checkbox" && a.Contains("checked"))))
+                giaTri.Add(new(ten, WebUtility.HtmlDecode(Thuoc(a, "value") ?? (loai == "checkbox" ? "on" : ""))));
+        }
+        foreach (Match m in Regex.Matches(html, "<select [^>]*name=\"([^\"]+)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+        {
+            var chon = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+            if (!chon.Success) chon = Regex.Match(m.Groups[2].Value, "<option[^>]* value=\"([^\"]*)\"");
+            if (chon.Success) giaTri.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(chon.Groups[1].Value)));
+        }
+        foreach (Match m in Regex.Matches(html, "<textarea [^>]*name=\"([^\"]+)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+            giaTri.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value.TrimStart('\r', '\n'))));
+        return giaTri;
+    }
+
+    /// <summary>The width of a PNG file.</summary>
+    public static int Rong(string tep) => System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(File.ReadAllBytes(tep).AsSpan(16));
 
     private static string Thuoc(string a, string ten) { var m = Regex.Match(a, "\\b" + ten + "=\"([^\"]*)\""); return m.Success ? m.Groups[1].Value : null; }
 
