@@ -38,7 +38,7 @@ public partial class quantri_DanhSachTinTuc : System.Web.UI.Page
             if (PostBackControl.Equals("sua_TT"))
             {
                 long id = long.Parse(Value);
-                Response.Redirect("suatintuc.aspx?ID=" + id);
+                Response.Redirect("SuaTinTuc.aspx?ID=" + id);
             }
 
             //phân trang

@@ -56,7 +56,6 @@ public partial class quantri_SuaTinTuc : System.Web.UI.Page
         TinTuc _tt = TinTuc_BLL.LayRaTheoID(_tintuc_id);
         _tt.TieuDe = this.txt_TieuDe.Text;
         _tt.GioiThieu = this.txt_GioiThieu.Text;
-        _tt.LoaiTin_ID = 1;
         _tt.Anh = "noimage.jpg";
         if (this.ViewState["AnhDaiDien"] != null)
             _tt.Anh = this.ViewState["AnhDaiDien"].ToString();

@@ -93,10 +93,9 @@ public partial class quantri_ThemMoiTinTuc : System.Web.UI.Page
         string AnhDaiDien = this.ViewState["AnhDaiDien"].ToString();
         string anhdaidienthumbpath = Server.MapPath("../images/TinTuc/thumb/" + AnhDaiDien);
         string anhdaidienpath=Server.MapPath("../images/TinTuc/" + AnhDaiDien);
-        // Deletes both copies, but the ViewState path stays, so Save still stores it unless a new
-        // upload replaces it.
         File.Delete(anhdaidienthumbpath);
         File.Delete(anhdaidienpath);
+        this.ViewState["AnhDaiDien"] = null;
         ful_Anh.Visible = true;
         btnUpload.Visible = true;
         btn_XoaAnh.Visible = false;
