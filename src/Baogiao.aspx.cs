@@ -15,9 +15,8 @@ public partial class quantri_Baogiao : System.Web.UI.Page
         if (System.IO.File.Exists(filePath))
         {
             ltlTenFile.Text = tenFile;
-            // "hh" is the 12-hour clock with no AM/PM marker.
-            ltlNgayTao.Text = String.Format("{0:dd/MM/yyyy hh:mm}", System.IO.File.GetCreationTime(filePath));
-            ltlNgaySua.Text = String.Format("{0:dd/MM/yyyy hh:mm}", System.IO.File.GetLastWriteTime(filePath));
+            ltlNgayTao.Text = String.Format("{0:dd/MM/yyyy HH:mm}", System.IO.File.GetCreationTime(filePath));
+            ltlNgaySua.Text = String.Format("{0:dd/MM/yyyy HH:mm}", System.IO.File.GetLastWriteTime(filePath));
         }
     }
     protected void btnUpload_Click(object sender, EventArgs e)
@@ -53,7 +52,7 @@ public partial class quantri_Baogiao : System.Web.UI.Page
             CauHinhHeThong_BLL.Sua(baogia);
 
             // Redirecting reloads the page so Page_Load shows the new file's name and times.
-            Response.Redirect("baogiao.aspx");
+            Response.Redirect("Baogiao.aspx");
         }
     }
 }

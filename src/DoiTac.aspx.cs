@@ -98,6 +98,7 @@ public partial class quantri_DoiTac : System.Web.UI.Page
         txtSTT.Text = "";
         // Clearing the ID returns the form to add mode.
         ViewState["HTTT_ID"] = null;
+        ViewState["AnhDaiDien"] = null;
         rpt_HTTT.DataSource = DoiTac_BLL.LayRaTatCa();
         Page.DataBind();
     }
@@ -110,6 +111,7 @@ public partial class quantri_DoiTac : System.Web.UI.Page
         txtWebsite.Text = "";
         txtSTT.Text = "";
         ViewState["HTTT_ID"] = null;
+        ViewState["AnhDaiDien"] = null;
     }
     protected void btnUpload_Click(object sender, EventArgs e)
     {

@@ -23,7 +23,7 @@ public partial class quantri_QuangCao : System.Web.UI.Page
         }
         else
         {
-            Response.Redirect("default.aspx");
+            Response.Redirect("Default.aspx");
         }
     }
     protected void btnSua_Click(object sender, EventArgs e)

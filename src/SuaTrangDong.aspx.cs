@@ -23,7 +23,7 @@ public partial class quantri_SuaTrangDong : System.Web.UI.Page
         }
         else
         {
-            Response.Redirect("default.aspx");
+            Response.Redirect("Default.aspx");
         }
     }
     protected void btnLuuLai_Click(object sender, EventArgs e)

@@ -25,7 +25,7 @@ public partial class quantri_TrangDong : System.Web.UI.Page
         }
         else
         {
-            Response.Redirect("default.aspx");
+            Response.Redirect("Default.aspx");
         }
     }
     //End method Page_Load

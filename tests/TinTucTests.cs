@@ -3,15 +3,13 @@ using Xunit;
 [Collection("Site")]
 public class TinTucTests(TrangWeb web)
 {
-    static string Ma() => Guid.NewGuid().ToString("N")[..8];
-    long Them(string sql) => long.Parse(web.Sql(sql + "; select last_insert_rowid();"));
-    long Tin(string tieuDe, long loai = 1) => Them($"insert into TinTuc (TieuDe, LoaiTin_ID, Anh) values ('{tieuDe}', {loai}, 'noimage.jpg')");
+    long Tin(string tieuDe, long loai = 1) => web.Them($"insert into TinTuc (TieuDe, LoaiTin_ID, Anh) values ('{tieuDe}', {loai}, 'noimage.jpg')");
     string[] Anh(string anh) => new[] { Path.Combine(web.ThuMuc, "images/TinTuc", anh), Path.Combine(web.ThuMuc, "images/TinTuc/thumb", anh) };
 
     [Fact]
     public void LoaiTinTuc_ThemSuaHuyXoa()
     {
-        string ten = "Loại " + Ma();
+        string ten = "Loại " + TrangWeb.Ma();
         var trang = web.Gui(web.Mo("LoaiTinTuc.aspx"), new() { ["txt_TenLoai"] = ten, ["btn_LuuLai"] = "Lưu lại" });
         Assert.True(trang.Co("Thêm mới thành công!") && trang.Co(ten));
         string id = web.Sql($"select ID from LoaiTinTuc where Ten = '{ten}'");
@@ -27,8 +25,8 @@ public class TinTucTests(TrangWeb web)
     [Fact]
     public void DanhSachTinTuc_MoiNhatTruoc_LocTheoLoai_PhanTrang_XoaSua()
     {
-        string ma = Ma();
-        long loai = Them($"insert into LoaiTinTuc (Ten) values ('Loại {ma}')");
+        string ma = TrangWeb.Ma();
+        long loai = web.Them($"insert into LoaiTinTuc (Ten) values ('Loại {ma}')");
         long cu = Tin("Cũ " + ma, loai);
         for (int i = 1; i <= 15; i++) Tin($"T{i:00} {ma}");
         long moi = Tin("Mới " + ma);
@@ -36,9 +34,9 @@ public class TinTucTests(TrangWeb web)
         Assert.True(trang.Html.IndexOf("Mới " + ma) < trang.Html.IndexOf("T15 " + ma) && !trang.Co("Cũ " + ma));
         Assert.True(web.Gui(trang, new(), "PageIndex", "2").Co("Cũ " + ma));
 
-        trang = web.Gui(trang, new() { ["ddl_LTT"] = loai.ToString() }, "ctl00$ContentPlaceHolder1$ddl_LTT");
+        trang = web.Gui(trang, new() { ["ddl_LTT"] = loai.ToString() }, "ddl_LTT");
         Assert.True(trang.Co("Cũ " + ma) && !trang.Co("Mới " + ma));
-        trang = web.Gui(trang, new() { ["ddl_LTT"] = "" }, "ctl00$ContentPlaceHolder1$ddl_LTT");
+        trang = web.Gui(trang, new() { ["ddl_LTT"] = "" }, "ddl_LTT");
         Assert.True(trang.Co("Mới " + ma));
 
         Assert.Equal("/src/SuaTinTuc.aspx?ID=" + moi, web.Gui(trang, new(), "sua_TT", moi.ToString()).ChuyenDen);
@@ -49,7 +47,7 @@ public class TinTucTests(TrangWeb web)
     [Fact]
     public void ThemMoiTinTuc_AnhHaiCo_XoaAnh_LuuNoImage_MoChiTiet()
     {
-        string ma = Ma();
+        string ma = TrangWeb.Ma();
         var trang = web.Gui(web.Mo("ThemMoiTinTuc.aspx"), new() { ["txt_ThongTinChiTiet"] = "<p>Nội dung</p>", ["btnUpload"] = "Tải ảnh lên" }, tep: ("a.png", TrangWeb.Anh));
         string anh = System.Text.RegularExpressions.Regex.Match(trang.Html, "images/TinTuc/thumb/([^\"]+)").Groups[1].Value;
         Assert.Equal((540, 150), (TrangWeb.Rong(Anh(anh)[0]), TrangWeb.Rong(Anh(anh)[1])));
@@ -66,8 +64,8 @@ public class TinTucTests(TrangWeb web)
     [Fact]
     public void ChiTiet_Sua_PhanLoai_TinTuc()
     {
-        string ma = Ma();
-        long loai = Them($"insert into LoaiTinTuc (Ten) values ('Loại {ma}')");
+        string ma = TrangWeb.Ma();
+        long loai = web.Them($"insert into LoaiTinTuc (Ten) values ('Loại {ma}')");
         var tao = web.Gui(web.Mo("ThemMoiTinTuc.aspx"), new() { ["btnUpload"] = "Tải ảnh lên" }, tep: ("a.png", TrangWeb.Anh));
         tao = web.Gui(tao, new() { ["txt_TieuDe"] = "Tin " + ma, ["txt_GioiThieu"] = "GT " + ma, ["txt_ThongTinChiTiet"] = "<b>CT</b>", ["btn_LuuLai"] = "Lưu lại" });
         string id = tao.ChuyenDen.Split('=')[1], anh = web.Sql($"select Anh from TinTuc where ID = {id}");

@@ -64,7 +64,7 @@ public class TrangWeb : IDisposable
 
     /// <summary>
     /// Posts the page's form back as a browser would, with its fields' current values; truong
-    /// sets fields by the end of their name (null clears one), suKien and thamSo fill __EVENTTARGET/__EVENTARGUMENT.
+    /// sets fields by the end of their name (null clears one), suKien (also by the end of its name) and thamSo fill __EVENTTARGET/__EVENTARGUMENT.
     /// </summary>
     public Trang Gui(Trang trang, Dictionary<string, string> truong, string suKien = null, string thamSo = null, (string, byte[])? tep = null)
         => Gui(May, trang, truong, suKien, thamSo, tep);
@@ -73,15 +73,15 @@ public class TrangWeb : IDisposable
     {
         string html = trang.Html;
         var giaTri = Truong(html);
+        string TenDayDu(string ten) => Regex.Match(html, "name=\"([^\"]*\\$" + Regex.Escape(ten) + ")\"").Groups[1].Value is var d && d != "" ? d : ten;
         foreach (var (ten, gt) in truong)
         {
-            string ten_day_du = Regex.Match(html, "name=\"([^\"]*\\$" + Regex.Escape(ten) + ")\"").Groups[1].Value;
-            if (ten_day_du == "") ten_day_du = ten;
+            string ten_day_du = TenDayDu(ten);
             giaTri.RemoveAll(p => p.Key == ten_day_du);
             if (gt != null) giaTri.Add(new(ten_day_du, gt));
         }
         giaTri.RemoveAll(p => p.Key == "__EVENTTARGET" || p.Key == "__EVENTARGUMENT");
-        giaTri.Add(new("__EVENTTARGET", suKien ?? ""));
+        giaTri.Add(new("__EVENTTARGET", suKien == null ? "" : TenDayDu(suKien)));
         giaTri.Add(new("__EVENTARGUMENT", thamSo ?? ""));
         var noiDung = new MultipartFormDataContent();
         foreach (var p in giaTri) noiDung.Add(new StringContent(p.Value), p.Key);
@@ -93,6 +93,11 @@ public class TrangWeb : IDisposable
         var tl = may.PostAsync(trang.DiaChi, noiDung).Result;
         return new Trang(tl.StatusCode, tl.Headers.Location?.ToString(), tl.Content.ReadAsStringAsync().Result, trang.DiaChi);
     }
+
+    public static string Ma() => Guid.NewGuid().ToString("N")[..8];
+
+    /// <summary>Runs an insert and returns the new row's ID.</summary>
+    public long Them(string sql) => long.Parse(Sql(sql + "; select last_insert_rowid();"));
 
     /// <summary>Runs SQL on the site's database with the sqlite3 command and returns what it prints.</summary>
     public string Sql(string sql)
