@@ -38,10 +38,10 @@ public class TrangWeb : IDisposable
         _site = Process.Start(lenh);
         _site.OutputDataReceived += (s, e) => { };
         _site.BeginOutputReadLine();
-        for (int i = 0; ; i++)
+        for (int i = 0; i < 600; i++, Thread.Sleep(500))
         {
             try { if (new HttpClient().GetAsync(Goc + "Login.aspx").Result.IsSuccessStatusCode) break; }
-            catch (Exception) when (i < 300) { Thread.Sleep(500); }
+            catch (AggregateException) { }
         }
         May = DangNhap("admin", MatKhau).Item1;
     }
