@@ -36,7 +36,6 @@ public class TrangWeb : IDisposable
         lenh.Environment["PORT"] = cong.ToString();
         lenh.Environment["FCGI_PORT"] = CongTrong().ToString();
         _site = Process.Start(lenh);
-        _site.OutputDataReceived += (s, e) => { };
         _site.BeginOutputReadLine();
         for (int i = 0; i < 600; i++, Thread.Sleep(500))
         {
