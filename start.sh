@@ -13,6 +13,7 @@ fi
 [ -f App_Data/QuanTri.sqlite ] || sqlite3 App_Data/QuanTri.sqlite < App_Data/schema.sql
 mkdir -p baogia
 TMP=$(mktemp -d)
+chmod 711 "$TMP" # a start as root runs nginx's worker as another user, which must enter it
 cat > "$TMP/nginx.conf" <<EOF
 daemon off;
 pid $TMP/nginx.pid;

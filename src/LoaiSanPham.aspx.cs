@@ -141,6 +141,7 @@ public partial class quantri_LoaiSanPham : System.Web.UI.Page
         // The filter now holds the group's ID, which is never empty here because the required
         // validator forces a group choice.
         rpt_DS_LSP.DataSource = LoaiSanPham_BLL.LayRaTatCa_PhanTrang(long.Parse(this.ddl_Filter_NLSP.SelectedValue), pageIndex, pageSize, out totalRecord);
+        control_PhanTrang.TotalRecord = totalRecord;
         rpt_DS_LSP.DataBind();
         this.txt_TieuDe.Text = "";
         this.txt_MoTa.Text = "";

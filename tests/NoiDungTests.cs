@@ -53,7 +53,7 @@ public class NoiDungTests(TrangWeb web)
     [Fact]
     public void Baogiao_TaiLen_GiuMotBangGia_GioHH()
     {
-        Trang TaiLen(string ten) => web.Gui(web.Mo("Baogiao.aspx"), new() { ["btnUpload"] = "Tải lên" }, tep: (ten, new byte[] { 1, 2, 3 }));
+        Trang TaiLen(string ten) => web.Gui(web.Mo("Baogiao.aspx"), new() { ["btnUpload"] = "Tải lên" }, tep: (ten, new byte[40000]));
         Assert.Equal("/src/Baogiao.aspx", TaiLen("bang-gia-1.xls").ChuyenDen);
         Assert.True(web.Mo("Baogiao.aspx").Co("bang-gia-1.xls"));
         TaiLen("bang-gia-2.xls");

@@ -53,8 +53,8 @@ public class SanPhamTests(TrangWeb web)
         Assert.False(trang.Co("Loại sửa " + ma));
         Assert.True(web.Mo("LoaiSanPham.aspx?NLSP_ID=" + nhomKhac).Co("Loại sửa " + ma));
 
-        for (int i = 1; i <= 16; i++) Loai(nhom, $"L{i:00} {ma}");
-        trang = web.Mo("LoaiSanPham.aspx?NLSP_ID=" + nhom);
+        for (int i = 1; i <= 15; i++) Loai(nhom, $"L{i:00} {ma}");
+        trang = web.Gui(web.Mo("LoaiSanPham.aspx?NLSP_ID=" + nhomKhac), new() { ["txt_TieuDe"] = "L16 " + ma, ["ddl_NLSP"] = nhom.ToString(), ["txt_ThuTu"] = "1", ["btn_LuuLai"] = "Lưu lại" });
         Assert.True(trang.Co("L15 " + ma) && !trang.Co("L16 " + ma) && trang.Html.Contains("__doPostBack('PageIndex','2')"));
         trang = web.Gui(trang, new(), "PageIndex", "2");
         Assert.True(trang.Co("L16 " + ma) && !trang.Co("L15 " + ma));
