@@ -29,8 +29,10 @@ public partial class quantri_Baogiao : System.Web.UI.Page
             string fileSave = System.IO.Path.GetFullPath(System.IO.Path.Combine(thuMucBaoGia, tenFileMoi));
             // After full-path resolution the target must sit directly inside the price-list
             // folder; the trailing separator stops a sibling folder whose name starts the same
-            // from matching.
+            // from matching. Only document types are taken, so no page the server runs (such as
+            // .aspx) lands in this web-served folder.
             if (string.IsNullOrEmpty(tenFileMoi)
+                || Array.IndexOf(new[] { ".xls", ".xlsx", ".doc", ".docx", ".pdf", ".zip", ".rar" }, System.IO.Path.GetExtension(tenFileMoi).ToLowerInvariant()) < 0
                 || !fileSave.StartsWith(thuMucBaoGia.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
             {
                 return;

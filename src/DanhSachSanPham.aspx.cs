@@ -40,18 +40,28 @@ public partial class quantri_DanhSachSanPham : System.Web.UI.Page
 
         // Postbacks raised by client script carry the name of the source and an argument, such as
         // the product ID, in the hidden event fields read here.
-        if (Request.Params.Get(postEventSourceID) != null)
+        if (Request.Form.Get(postEventSourceID) != null)
         {
-            string eventSourceID = Request.Params.Get(postEventSourceID).ToString();
-            string eventArgument = Request.Params.Get(postEventArgumentID).ToString();
+            string eventSourceID = Request.Form.Get(postEventSourceID).ToString();
+            string eventArgument = Request.Form.Get(postEventArgumentID).ToString();
 
             if (eventSourceID.Equals("xoa_SP"))
             {
                 long ID = long.Parse(eventArgument);
+                // The pictures go with the product, as on its detail page; the shared placeholder
+                // stays.
+                SanPham sanPham = SanPham_BLL.LayRaTheoID(ID);
+                if (sanPham.AnhDaiDien != "noimage.jpg")
+                {
+                    System.IO.File.Delete(Server.MapPath("../images/sanpham/thumb/" + sanPham.AnhDaiDien));
+                    System.IO.File.Delete(Server.MapPath("../images/sanpham/" + sanPham.AnhDaiDien));
+                }
                 SanPham_BLL.Xoa(ID);
-                // After a delete the list is reloaded on the first page with no group or type
-                // filter.
-                rpt_DS_SanPham.DataSource = SanPham_BLL.LayRaTheoNLSPVaLSP(0, 0, pageIndex, pageSize, out totalRecord);
+                // After a delete the list is reloaded on the first page, and the pager with it,
+                // keeping the chosen group and type.
+                control_PhanTrang.CurrentPageIndex = pageIndex;
+                rpt_DS_SanPham.DataSource = SanPham_BLL.LayRaTheoNLSPVaLSP(string.IsNullOrEmpty(ddl_NLSP.SelectedValue) ? 0 : long.Parse(ddl_NLSP.SelectedValue),
+                    string.IsNullOrEmpty(ddl_LSP.SelectedValue) ? 0 : long.Parse(ddl_LSP.SelectedValue), pageIndex, pageSize, out totalRecord);
                 rpt_DS_SanPham.DataBind();
                 control_PhanTrang.TotalRecord = totalRecord;
             }

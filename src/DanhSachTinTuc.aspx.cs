@@ -22,16 +22,25 @@ public partial class quantri_DanhSachTinTuc : System.Web.UI.Page
             this.rpt_DS_TinTuc.DataBind();
             this.control_PhanTrang.TotalRecord = totalRecord;
         }
-        if (Request.Params.Get(postEventSourceID) != null)
+        if (Request.Form.Get(postEventSourceID) != null)
         {
-            string PostBackControl = Request.Params.Get(postEventSourceID).ToString();
-            string Value = Request.Params.Get(postEventArgumentID).ToString();
+            string PostBackControl = Request.Form.Get(postEventSourceID).ToString();
+            string Value = Request.Form.Get(postEventArgumentID).ToString();
             if (PostBackControl.Equals("xoa_TT"))
             {
                 long id = long.Parse(Value);
+                // The pictures go with the item, as on its detail page; the placeholder has none.
+                TinTuc _tintuc = TinTuc_BLL.LayRaTheoID(id);
+                if (_tintuc.Anh != "noimage.jpg")
+                {
+                    System.IO.File.Delete(Server.MapPath("../images/TinTuc/thumb/" + _tintuc.Anh));
+                    System.IO.File.Delete(Server.MapPath("../images/TinTuc/" + _tintuc.Anh));
+                }
                 TinTuc_BLL.Xoa(id);
+                // The list goes back to the first page, and the pager with it.
+                this.control_PhanTrang.CurrentPageIndex = this.pageIndex;
 
-                this.rpt_DS_TinTuc.DataSource = TinTuc_BLL.LayRaTheoLoaiTinTuc(0, pageIndex, pageSize, out totalRecord);
+                this.rpt_DS_TinTuc.DataSource = TinTuc_BLL.LayRaTheoLoaiTinTuc(String.IsNullOrEmpty(this.ddl_LTT.SelectedValue) ? 0 : long.Parse(this.ddl_LTT.SelectedValue), pageIndex, pageSize, out totalRecord);
                 this.rpt_DS_TinTuc.DataBind();
                 this.control_PhanTrang.TotalRecord = totalRecord;
             }
@@ -47,7 +56,7 @@ public partial class quantri_DanhSachTinTuc : System.Web.UI.Page
                 this.pageIndex = int.Parse(Value);
                 this.control_PhanTrang.CurrentPageIndex = this.pageIndex;
 
-                this.rpt_DS_TinTuc.DataSource = TinTuc_BLL.LayRaTheoLoaiTinTuc(0, pageIndex, pageSize, out totalRecord);
+                this.rpt_DS_TinTuc.DataSource = TinTuc_BLL.LayRaTheoLoaiTinTuc(String.IsNullOrEmpty(this.ddl_LTT.SelectedValue) ? 0 : long.Parse(this.ddl_LTT.SelectedValue), pageIndex, pageSize, out totalRecord);
                 this.rpt_DS_TinTuc.DataBind();
                 this.control_PhanTrang.TotalRecord = totalRecord;
             }

@@ -11,14 +11,15 @@ public partial class quantri_DoiTac : System.Web.UI.Page
     {
         // Delete and edit requests arrive as script postbacks carrying the partner ID as the
         // argument.
-        if (Request.Params.Get(postEventSourceID) != null)
+        if (Request.Form.Get(postEventSourceID) != null)
         {
-            string eventSourceID = Request.Params.Get(postEventSourceID).ToString();
-            string eventArgument = Request.Params.Get(postEventArgumentID).ToString();
+            string eventSourceID = Request.Form.Get(postEventSourceID).ToString();
+            string eventArgument = Request.Form.Get(postEventArgumentID).ToString();
             if (eventSourceID.Equals("xoa_HTTT"))
             {
                 long ID = long.Parse(eventArgument);
                 DoiTac_BLL.Xoa(ID);
+                ViewState["HTTT_ID"] = null;
             }
             if (eventSourceID.Equals("sua_HTTT"))
             {
@@ -30,7 +31,8 @@ public partial class quantri_DoiTac : System.Web.UI.Page
                 // image delete can use it on later postbacks.
                 ViewState["AnhDaiDien"] = doitac.Anh;
                 ful_Anh.Visible = true;
-                btn_XoaAnh.Visible = true;
+                // A partner without a logo has nothing to delete.
+                btn_XoaAnh.Visible = doitac.Anh != null;
                 txtWebsite.Text = doitac.Website;
                 txtSTT.Text = doitac.SoThuTu.ToString();
                 // A stored ID puts the form in edit mode; btn_LuuLai_Click updates instead of
@@ -156,6 +158,18 @@ public partial class quantri_DoiTac : System.Web.UI.Page
         string fileResize = Server.MapPath("../images/doitac/" + anh);
         File.Delete(fileSaveThumb);
         File.Delete(fileResize);
+        ViewState["AnhDaiDien"] = null;
+        // When the partner being edited had this logo, its record drops it at once, so neither
+        // a save nor a cancel leaves it pointing at the deleted files.
+        if (ViewState["HTTT_ID"] != null)
+        {
+            DoiTac doitac = DoiTac_BLL.LayRaTheoID(long.Parse(ViewState["HTTT_ID"].ToString()));
+            if (doitac.Anh == anh)
+            {
+                doitac.Anh = null;
+                DoiTac_BLL.Sua(doitac);
+            }
+        }
         ful_Anh.Visible = true;
         btnUpload.Visible = true;
         btn_XoaAnh.Visible = false;

@@ -10,14 +10,15 @@ public partial class quantri_HoTroTrucTuyen : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Params.Get(postEventSourceID) != null)
+        if (Request.Form.Get(postEventSourceID) != null)
         {
-            string PostBackControl = Request.Params.Get(postEventSourceID).ToString();
-            string Value = Request.Params.Get(postEventArgumentID).ToString();
+            string PostBackControl = Request.Form.Get(postEventSourceID).ToString();
+            string Value = Request.Form.Get(postEventArgumentID).ToString();
             if (PostBackControl.Equals("xoa_HTTT"))
             {
                 long id = long.Parse(Value);
                 HoTroTrucTuyen_BLL.Xoa(id);
+                this.ViewState["HTTT_ID"] = null;
             }
             if (PostBackControl.Equals("sua_HTTT"))
             {

@@ -19,14 +19,16 @@ public partial class quantri_LienHe : System.Web.UI.Page
             this.rpt_DS_LienHe.DataBind();
             this.control_PhanTrang.TotalRecord = totalRecord;
         }
-        if (Request.Params.Get(postEventSourceID) != null)
+        if (Request.Form.Get(postEventSourceID) != null)
         {
-            string PostBackControl = Request.Params.Get(postEventSourceID).ToString();
-            string Value = Request.Params.Get(postEventArgumentID).ToString();
+            string PostBackControl = Request.Form.Get(postEventSourceID).ToString();
+            string Value = Request.Form.Get(postEventArgumentID).ToString();
             if (PostBackControl.Equals("xoa_LH"))
             {
                 long id = long.Parse(Value);
                 LienHe_BLL.Xoa(id);
+                // The list goes back to the first page, and the pager with it.
+                this.control_PhanTrang.CurrentPageIndex = this.pageIndex;
                 this.rpt_DS_LienHe.DataSource = LienHe_BLL.LayRaTatCa(pageIndex,pageSize,out totalRecord);
                 this.rpt_DS_LienHe.DataBind();
                 this.control_PhanTrang.TotalRecord = totalRecord;

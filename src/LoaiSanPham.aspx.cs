@@ -20,10 +20,10 @@ public partial class quantri_LoaiSanPham : System.Web.UI.Page
 
         // Links and script on the page post back with __EVENTTARGET and __EVENTARGUMENT; the
         // source names which command ran and the argument carries the row ID or page number.
-        if (Request.Params.Get(postEventSourceID) != null)
+        if (Request.Form.Get(postEventSourceID) != null)
         {
-            string sourceID = Request.Params.Get(postEventSourceID).ToString();
-            string argument = Request.Params.Get(postEventArgumentID).ToString();
+            string sourceID = Request.Form.Get(postEventSourceID).ToString();
+            string argument = Request.Form.Get(postEventArgumentID).ToString();
 
             if (sourceID.Equals("xoa_LSP"))
             {
@@ -31,6 +31,8 @@ public partial class quantri_LoaiSanPham : System.Web.UI.Page
                 // deleted.
                 long ID = long.Parse(argument);
                 LoaiSanPham_BLL.Xoa(ID);
+                // The list goes back to the first page, and the pager with it.
+                control_PhanTrang.CurrentPageIndex = pageIndex;
                 // Clears any row chosen for editing so the next save cannot update a record that
                 // was just deleted.
                 this.ViewState["LSP_ID"] = null;
@@ -38,6 +40,8 @@ public partial class quantri_LoaiSanPham : System.Web.UI.Page
             if (sourceID.Equals("sua_LSP"))
             {
                 long ID = long.Parse(argument);
+                // Editing keeps the list on the page the pager shows.
+                pageIndex = control_PhanTrang.CurrentPageIndex;
                 LoaiSanPham _loaisp = LoaiSanPham_BLL.LayRaTheoID(ID);
                 this.txt_TieuDe.Text = _loaisp.TieuDe;
                 this.txt_MoTa.Text = _loaisp.MoTa;

@@ -7,15 +7,17 @@ public partial class quantri_LoaiTinTuc : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Request.Params.Get(postEventSourceID) != null)
+        if (Request.Form.Get(postEventSourceID) != null)
         {
-            string sourceID = Request.Params.Get(postEventSourceID).ToString();
-            string argument = Request.Params.Get(postEventArgumentID).ToString();
+            string sourceID = Request.Form.Get(postEventSourceID).ToString();
+            string argument = Request.Form.Get(postEventArgumentID).ToString();
             // Delete and edit links post back the type's ID as the event argument.
             if (sourceID.Equals("xoa_LTT"))
             {
                 long ID = long.Parse(argument);
                 LoaiTinTuc_BLL.Xoa(ID);
+                // A type chosen for editing may be the one just deleted, so the next save adds.
+                this.ViewState["LTT_ID"] = null;
             }
             if (sourceID.Equals("sua_LTT"))
             {

@@ -9,14 +9,15 @@ public partial class quantri_NhomLoaiSanPham : System.Web.UI.Page
     {
         // Edit and delete links post back with the command name and the group's ID as the
         // argument.
-        if (Request.Params.Get(postEventSourceID) != null)
+        if (Request.Form.Get(postEventSourceID) != null)
         {
-            string sourceID = Request.Params.Get(postEventSourceID).ToString();
-            string argument = Request.Params.Get(postEventArgumentID).ToString();
+            string sourceID = Request.Form.Get(postEventSourceID).ToString();
+            string argument = Request.Form.Get(postEventArgumentID).ToString();
             if (sourceID.Equals("xoa_NLSP"))
             {
                 long ID = long.Parse(argument);
                 NhomLoaiSanPham_BLL.Xoa(ID);
+                this.ViewState["NLSP_ID"] = null;
             }
             if (sourceID.Equals("sua_NLSP"))
             {

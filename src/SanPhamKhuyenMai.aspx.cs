@@ -13,10 +13,10 @@ public partial class quantri_SanPhamKhuyenMai : System.Web.UI.Page
         this.rpt_DS_SanPham.DataSource = SanPham_BLL.LayRaCacSanPhamMoi();
         this.rpt_DS_SanPham.DataBind();
 
-        if (Request.Params.Get(postEventSourceID) != null)
+        if (Request.Form.Get(postEventSourceID) != null)
         {
-            string PostBackControl = Request.Params.Get(postEventSourceID).ToString();
-            string Value = Request.Params.Get(postEventArgumentID).ToString();
+            string PostBackControl = Request.Form.Get(postEventSourceID).ToString();
+            string Value = Request.Form.Get(postEventArgumentID).ToString();
             if (PostBackControl.Equals("sua_SP"))
             {
                 long id = long.Parse(Value);

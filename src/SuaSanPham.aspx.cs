@@ -121,7 +121,8 @@ public partial class quantri_SuaSanPham : System.Web.UI.Page
 
     protected void ddl_NLSP_SelectedIndexChanged(object sender, EventArgs e)
     {
-        long NLSP_ID = long.Parse(ddl_NLSP.SelectedValue);
+        // The empty "choose" item gives group 0, which holds no type, so the type list empties.
+        long NLSP_ID = string.IsNullOrEmpty(ddl_NLSP.SelectedValue) ? 0 : long.Parse(ddl_NLSP.SelectedValue);
         ddl_LSP.DataSource = LoaiSanPham_BLL.LayRaTheoNLSP(NLSP_ID);
         ddl_LSP.DataBind();
     }
@@ -173,6 +174,11 @@ public partial class quantri_SuaSanPham : System.Web.UI.Page
             File.Delete(anhdaidienpath);
         }
         this.ViewState["AnhDaiDien"] = null;
+        // The product drops the deleted picture at once, so a cancel does not leave it pointing
+        // at files that are gone.
+        SanPham _sanpham = SanPham_BLL.LayRaTheoID(long.Parse(Request.QueryString["ID"].ToString()));
+        _sanpham.AnhDaiDien = "noimage.jpg";
+        SanPham_BLL.Sua(_sanpham);
         this.img_Anh.ImageUrl = "";
         ful_Anh.Visible = true;
         btnUpload.Visible = true;

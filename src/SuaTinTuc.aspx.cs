@@ -99,6 +99,11 @@ public partial class quantri_SuaTinTuc : System.Web.UI.Page
         System.IO.File.Delete(_path_thumb_oldFile);
         System.IO.File.Delete(_path_oldFile);
         this.ViewState["AnhDaiDien"] = null;
+        // The article drops the deleted picture at once, so a cancel does not leave it pointing
+        // at files that are gone.
+        TinTuc _tt = TinTuc_BLL.LayRaTheoID(long.Parse(Request.QueryString["ID"].ToString()));
+        _tt.Anh = "noimage.jpg";
+        TinTuc_BLL.Sua(_tt);
 
         this.ful_Anh.Visible = true;
         this.btnUpload.Visible = true;

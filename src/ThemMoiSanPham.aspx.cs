@@ -71,7 +71,8 @@ public partial class quantri_ThemMoiSanPham : System.Web.UI.Page
     }
     protected void ddl_NLSP_SelectedIndexChanged(object sender, EventArgs e)
     {
-        long nlsp_id = long.Parse(this.ddl_NLSP.SelectedValue);
+        // The empty "choose" item gives group 0, which holds no type, so the type list empties.
+        long nlsp_id = string.IsNullOrEmpty(this.ddl_NLSP.SelectedValue) ? 0 : long.Parse(this.ddl_NLSP.SelectedValue);
         this.ddl_LSP.DataSource = LoaiSanPham_BLL.LayRaTheoNLSP(nlsp_id);
         this.ddl_LSP.DataBind();
 

@@ -101,7 +101,7 @@ public class NoiDungTests(TrangWeb web)
         Assert.False(File.Exists(lon) || File.Exists(nho));
         trang = web.Gui(trang, new() { ["txtSTT"] = "5", ["btn_LuuLai"] = "Lưu lại" });
         Assert.True(trang.Co("Sửa thành công!"));
-        Assert.Equal("5", web.Sql($"select SoThuTu from DoiTac where ID = {id}"));
+        Assert.Equal("5|", web.Sql($"select SoThuTu, Anh from DoiTac where ID = {id}"));
         web.Gui(trang, new(), "xoa_HTTT", id);
         Assert.Equal("0", web.Sql($"select count(*) from DoiTac where ID = {id}"));
     }

@@ -94,6 +94,7 @@ public class SanPhamTests(TrangWeb web)
         var trang = web.Gui(web.Mo("ThemMoiSanPham.aspx"), new() { ["ddl_NLSP"] = nhom.ToString() }, "ddl_NLSP");
         Assert.Contains($"<option value=\"{loai}\">", trang.Html);
         Assert.DoesNotContain($"<option value=\"{khac}\">", trang.Html);
+        Assert.Equal("", web.Gui(trang, new() { ["ddl_NLSP"] = "" }, "ddl_NLSP").GiaTri("ddl_LSP"));
 
         trang = web.Gui(trang, new() { ["txt_ThongTinChiTiet"] = "<b>chi tiết</b>", ["btnUpload"] = "Tải ảnh lên" }, tep: ("a.png", TrangWeb.Anh));
         string thumb = System.Text.RegularExpressions.Regex.Match(trang.Html, "images/sanpham/thumb/([^\"]+\\.png)").Groups[1].Value;
@@ -158,6 +159,7 @@ public class SanPhamTests(TrangWeb web)
         var trang = web.Mo("SuaSanPham.aspx?ID=" + id);
         Assert.Equal(("SP " + ma, nhom.ToString(), loai.ToString(), "1.500.000", "1", null, "on"),
             (trang.GiaTri("txt_TieuDe"), trang.GiaTri("ddl_NLSP"), trang.GiaTri("ddl_LSP"), trang.GiaTri("txt_GiaBan"), trang.GiaTri("ddl_DonViTienTe"), trang.GiaTri("chk_sanphamhot"), trang.GiaTri("chk_sanphamkhuyenmai")));
+        Assert.Equal("", web.Gui(trang, new() { ["ddl_NLSP"] = "" }, "ddl_NLSP").GiaTri("ddl_LSP"));
 
         trang = web.Gui(trang, new() { ["btn_XoaAnh"] = "Xóa ảnh" });
         trang = web.Gui(trang, new() { ["txt_TieuDe"] = "Sửa " + ma, ["ddl_LSP"] = loai2.ToString(), ["txt_GiaBan"] = "2.000.000", ["chk_sanphamhot"] = "on",

@@ -36,6 +36,7 @@ public class TinTucTests(TrangWeb web)
 
         trang = web.Gui(trang, new() { ["ddl_LTT"] = loai.ToString() }, "ddl_LTT");
         Assert.True(trang.Co("Cũ " + ma) && !trang.Co("Mới " + ma));
+        Assert.False(web.Gui(trang, new(), "PageIndex", "1").Co("Mới " + ma));
         trang = web.Gui(trang, new() { ["ddl_LTT"] = "" }, "ddl_LTT");
         Assert.True(trang.Co("Mới " + ma));
 
@@ -84,6 +85,8 @@ public class TinTucTests(TrangWeb web)
 
         trang = web.Mo("SuaTinTuc.aspx?ID=" + id);
         Assert.Equal(("Tin " + ma, "GT " + ma, "<b>CT</b>"), (trang.GiaTri("txt_TieuDe"), trang.GiaTri("txt_GioiThieu"), trang.GiaTri("txt_ThongTinChiTiet")));
+        web.Gui(web.Gui(trang, new() { ["btn_XoaAnh"] = "Xóa ảnh" }), new() { ["btn_HuyBo"] = "Hủy bỏ" });
+        Assert.Equal("noimage.jpg", web.Sql($"select Anh from TinTuc where ID = {id}"));
         trang = web.Gui(web.Gui(trang, new() { ["btn_XoaAnh"] = "Xóa ảnh" }), new() { ["btnUpload"] = "Tải ảnh lên" }, tep: ("b.png", TrangWeb.Anh));
         Assert.Equal("/src/ChiTietTinTuc.aspx?ID=" + id, web.Gui(trang, new() { ["txt_TieuDe"] = "Sửa " + ma, ["btn_LuuLai"] = "Lưu lại" }).ChuyenDen);
         string anhMoi = web.Sql($"select Anh from TinTuc where ID = {id}");
