@@ -1,5 +1,3 @@
-//Begin class DanhSachSanPham
-
 using System;
 using System.Linq;
 using System.Web;
@@ -23,7 +21,6 @@ public partial class quantri_DanhSachSanPham : System.Web.UI.Page
     private int pageIndex = 1;
     private int pageSize = 15;
 
-    //Begin method Page_Load
     protected void Page_Load(object sender, EventArgs e)
     {
         if (!Page.IsPostBack)
@@ -95,7 +92,6 @@ public partial class quantri_DanhSachSanPham : System.Web.UI.Page
         }
 
     }
-    //End method Page_Load
 
     protected void ddl_NLSP_SelectedIndexChanged(object sender, EventArgs e)
     {
@@ -171,5 +167,3 @@ public partial class quantri_DanhSachSanPham : System.Web.UI.Page
         }
     }
 }
-
-//End class DanhSachSanPham

@@ -1,5 +1,3 @@
-//Begin class DoiMatKhau
-
 using System;
 using System.Web;
 using System.Web.Security;
@@ -12,12 +10,10 @@ using System.Web.Configuration;
 public partial class quantri_DoiMatKhau : System.Web.UI.Page
 {
 
-    //Begin method Page_Load
     protected void Page_Load(object sender, EventArgs e)
     {
 
     }
-    //End method Page_Load
     protected void btnChangePass_Click(object sender, EventArgs e)
     {
         // Skips the change unless every validator on the page has passed.
@@ -38,5 +34,3 @@ public partial class quantri_DoiMatKhau : System.Web.UI.Page
         }
     }
 }
-
-//End class DoiMatKhau

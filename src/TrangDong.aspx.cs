@@ -1,5 +1,3 @@
-//Begin class TrangDong
-
 using System;
 using System.Web;
 using System.Web.Security;
@@ -11,7 +9,6 @@ using System.Web.UI.HtmlControls;
 public partial class quantri_TrangDong : System.Web.UI.Page
 {
 
-    //Begin method Page_Load
     protected void Page_Load(object sender, EventArgs e)
     {
         // The page key comes from the "ten" query value; without it the user is sent back to the
@@ -28,7 +25,6 @@ public partial class quantri_TrangDong : System.Web.UI.Page
             Response.Redirect("Default.aspx");
         }
     }
-    //End method Page_Load
     protected void btnSua_Click(object sender, EventArgs e)
     {
         // A postback goes to the same URL, so "ten" is still in the query string when the edit
@@ -37,5 +33,3 @@ public partial class quantri_TrangDong : System.Web.UI.Page
         Response.Redirect("SuaTrangDong.aspx?ten=" + khoa);
     }
 }
-
-//End class TrangDong
