@@ -12,7 +12,7 @@
         <asp:RegularExpressionValidator ID="rev_ThuTu" runat="server" ControlToValidate="txt_ThuTu" ValidationExpression="\d{1,4}" ErrorMessage="Thứ tự chỉ gồm chữ số" /></p>
     <asp:Button ID="btn_LuuLai" runat="server" Text="Lưu lại" OnClick="btn_LuuLai_Click" />
     <asp:Button ID="btn_HuyBo" runat="server" Text="Hủy bỏ" OnClick="btn_HuyBo_Click" CausesValidation="false" />
-    <asp:Literal ID="ltlMessgae" runat="server" />
+    <asp:Literal ID="ltlMessage" runat="server" />
     <p>Lọc theo nhóm: <asp:DropDownList ID="ddl_Filter_NLSP" runat="server" AutoPostBack="true" DataTextField="TieuDe" DataValueField="ID"
         OnDataBound="ddl_Filter_NLSP_DataBound" OnSelectedIndexChanged="ddl_Filter_NLSP_SelectedIndexChanged" /></p>
     <asp:Repeater ID="rpt_DS_LSP" runat="server">

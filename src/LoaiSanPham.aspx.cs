@@ -103,7 +103,7 @@ public partial class quantri_LoaiSanPham : System.Web.UI.Page
         control_PhanTrang.TotalRecord = totalRecord;
         rpt_DS_LSP.DataBind();
 
-        this.ltlMessgae.Visible = false;
+        this.ltlMessage.Visible = false;
     }
 
     protected void btn_LuuLai_Click(object sender, EventArgs e)
@@ -118,7 +118,7 @@ public partial class quantri_LoaiSanPham : System.Web.UI.Page
             // are meant to stop that before the click runs.
             _loaisp.SoThuTu = short.Parse(this.txt_ThuTu.Text);
             LoaiSanPham_BLL.ThemMoi(_loaisp);
-            ltlMessgae.Text = "Thêm mới thành công!";
+            ltlMessage.Text = "Thêm mới thành công!";
         }
         else
         {
@@ -130,10 +130,10 @@ public partial class quantri_LoaiSanPham : System.Web.UI.Page
             _loaisp.NLSP_ID = long.Parse(this.ddl_NLSP.SelectedValue);
             _loaisp.SoThuTu = short.Parse(this.txt_ThuTu.Text);
             LoaiSanPham_BLL.Sua(_loaisp);
-            ltlMessgae.Text = "Sửa thành công!";
+            ltlMessage.Text = "Sửa thành công!";
             this.ViewState["LSP_ID"] = null;
         }
-        ltlMessgae.Visible = true;
+        ltlMessage.Visible = true;
         CapNhatBangDanhSach();
     }
     
@@ -155,20 +155,20 @@ public partial class quantri_LoaiSanPham : System.Web.UI.Page
 
     protected void ddl_NLSP_DataBound(object sender, EventArgs e)
     {
-        ListItem _templisitem = new ListItem("--- Hãy chọn ---", "");
+        ListItem _templistitem = new ListItem("--- Hãy chọn ---", "");
         // ListItem equality compares text and value, so the placeholder is added only once even if
         // the list is bound again.
-        if (!this.ddl_NLSP.Items.Contains(_templisitem))
+        if (!this.ddl_NLSP.Items.Contains(_templistitem))
         {
-            this.ddl_NLSP.Items.Insert(0, _templisitem);
+            this.ddl_NLSP.Items.Insert(0, _templistitem);
         }
     }
     protected void ddl_Filter_NLSP_DataBound(object sender, EventArgs e)
     {
-        ListItem _templisitem = new ListItem("--- Tất cả ---", "");
-        if (!this.ddl_Filter_NLSP.Items.Contains(_templisitem))
+        ListItem _templistitem = new ListItem("--- Tất cả ---", "");
+        if (!this.ddl_Filter_NLSP.Items.Contains(_templistitem))
         {
-            this.ddl_Filter_NLSP.Items.Insert(0, _templisitem);
+            this.ddl_Filter_NLSP.Items.Insert(0, _templistitem);
         }
     }
     protected void ddl_Filter_NLSP_SelectedIndexChanged(object sender, EventArgs e)

@@ -100,13 +100,13 @@ public partial class quantri_LoaiSanPham {
     protected global::System.Web.UI.WebControls.Button btn_HuyBo;
     
     /// <summary>
-    /// ltlMessgae control.
+    /// ltlMessage control.
     /// </summary>
     /// <remarks>
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.WebControls.Literal ltlMessgae;
+    protected global::System.Web.UI.WebControls.Literal ltlMessage;
     
     /// <summary>
     /// control_PhanTrang control.

@@ -199,16 +199,16 @@ public partial class quantri_SuaSanPham : System.Web.UI.Page
         {
             // Only on the first request, since on postback the placeholder returns with the rest
             // of the list from ViewState.
-            ListItem _templisitem = new ListItem("--- Hãy chọn ---", "");
-            this.ddl_NLSP.Items.Insert(0, _templisitem);
+            ListItem _templistitem = new ListItem("--- Hãy chọn ---", "");
+            this.ddl_NLSP.Items.Insert(0, _templistitem);
         }
     }
     protected void ddl_LSP_PreRender(object sender, EventArgs e)
     {
-        ListItem _templisitem = new ListItem("--- Hãy chọn ---", "");
-        if (!this.ddl_LSP.Items.Contains(_templisitem))
+        ListItem _templistitem = new ListItem("--- Hãy chọn ---", "");
+        if (!this.ddl_LSP.Items.Contains(_templistitem))
         {
-            this.ddl_LSP.Items.Insert(0, _templisitem);
+            this.ddl_LSP.Items.Insert(0, _templistitem);
         }
     }
     #endregion
