@@ -14,12 +14,12 @@
     <asp:Button ID="btn_LuuLai" runat="server" Text="Lưu lại" OnClick="btn_LuuLai_Click" />
     <asp:Button ID="btn_HuyBo" runat="server" Text="Hủy bỏ" OnClick="btn_HuyBo_Click" CausesValidation="false" />
     <asp:Literal ID="ltlMessage" runat="server" />
-    <asp:Repeater ID="rpt_HTTT" runat="server">
+    <asp:Repeater ID="rpt_DT" runat="server">
         <HeaderTemplate><table border="1"><tr><th>Logo</th><th>Tên đối tác</th><th>Website</th><th>Thứ tự</th><th></th></tr></HeaderTemplate>
         <ItemTemplate><tr><td><%# Eval("Anh") == null ? "" : "<img src=\"../images/doitac/thumb/" + Eval("Anh") + "\" alt=\"\" />" %></td>
             <td><%# Eval("Ten") %></td><td><%# Eval("Website") %></td><td><%# Eval("SoThuTu") %></td>
-            <td><a href="javascript:__doPostBack('sua_HTTT','<%# Eval("ID") %>')">Sửa</a>
-                <a href="javascript:__doPostBack('xoa_HTTT','<%# Eval("ID") %>')" onclick="return confirm('Xóa đối tác này?');">Xóa</a></td></tr></ItemTemplate>
+            <td><a href="javascript:__doPostBack('sua_DT','<%# Eval("ID") %>')">Sửa</a>
+                <a href="javascript:__doPostBack('xoa_DT','<%# Eval("ID") %>')" onclick="return confirm('Xóa đối tác này?');">Xóa</a></td></tr></ItemTemplate>
         <FooterTemplate></table></FooterTemplate>
     </asp:Repeater>
 </asp:Content>

@@ -15,13 +15,13 @@ public partial class quantri_DoiTac : System.Web.UI.Page
         {
             string eventSourceID = Request.Form.Get(postEventSourceID).ToString();
             string eventArgument = Request.Form.Get(postEventArgumentID).ToString();
-            if (eventSourceID.Equals("xoa_HTTT"))
+            if (eventSourceID.Equals("xoa_DT"))
             {
                 long ID = long.Parse(eventArgument);
                 DoiTac_BLL.Xoa(ID);
-                ViewState["HTTT_ID"] = null;
+                ViewState["DT_ID"] = null;
             }
-            if (eventSourceID.Equals("sua_HTTT"))
+            if (eventSourceID.Equals("sua_DT"))
             {
                 long ID = long.Parse(eventArgument);
                 DoiTac doitac = DoiTac_BLL.LayRaTheoID(ID);
@@ -37,21 +37,21 @@ public partial class quantri_DoiTac : System.Web.UI.Page
                 txtSTT.Text = doitac.SoThuTu.ToString();
                 // A stored ID puts the form in edit mode; btn_LuuLai_Click updates instead of
                 // inserting while it is set.
-                ViewState["HTTT_ID"] = ID.ToString();
+                ViewState["DT_ID"] = ID.ToString();
             }
         }
 
         
         // Page_Load runs before button handlers, so handlers that change data bind the list again
         // through CapNhatBangDanhSach.
-        rpt_HTTT.DataSource = DoiTac_BLL.LayRaTatCa();
+        rpt_DT.DataSource = DoiTac_BLL.LayRaTatCa();
         Page.DataBind();
         // Hidden on every load; only the save handler shows it for that response.
         ltlMessage.Visible = false;
     }
     protected void btn_LuuLai_Click(object sender, EventArgs e)
     {
-        if (ViewState["HTTT_ID"] == null)
+        if (ViewState["DT_ID"] == null)
         {
             DoiTac doitac = new DoiTac();
             doitac.Ten = txt_Ten.Text;
@@ -71,7 +71,7 @@ public partial class quantri_DoiTac : System.Web.UI.Page
         }
         else
         {
-            long ID = long.Parse(ViewState["HTTT_ID"].ToString());
+            long ID = long.Parse(ViewState["DT_ID"].ToString());
             DoiTac doitac = DoiTac_BLL.LayRaTheoID(ID);
             doitac.Ten = txt_Ten.Text;
             // Without a stored image path the partner keeps its current image.
@@ -99,9 +99,9 @@ public partial class quantri_DoiTac : System.Web.UI.Page
         txtWebsite.Text = "";
         txtSTT.Text = "";
         // Clearing the ID returns the form to add mode.
-        ViewState["HTTT_ID"] = null;
+        ViewState["DT_ID"] = null;
         ViewState["AnhDaiDien"] = null;
-        rpt_HTTT.DataSource = DoiTac_BLL.LayRaTatCa();
+        rpt_DT.DataSource = DoiTac_BLL.LayRaTatCa();
         Page.DataBind();
     }
     protected void btn_HuyBo_Click(object sender, EventArgs e)
@@ -112,7 +112,7 @@ public partial class quantri_DoiTac : System.Web.UI.Page
         btn_XoaAnh.Visible = false;
         txtWebsite.Text = "";
         txtSTT.Text = "";
-        ViewState["HTTT_ID"] = null;
+        ViewState["DT_ID"] = null;
         ViewState["AnhDaiDien"] = null;
     }
     protected void btnUpload_Click(object sender, EventArgs e)
@@ -125,10 +125,10 @@ public partial class quantri_DoiTac : System.Web.UI.Page
         // Uploads are grouped in one folder per day, named day-month-year.
         string thuMuc = String.Format("{0:dd-MM-yyyy}", dtNow);
 
-        string ngay_Thang_Nam = "../images/doitac/";
+        string thuMucAnh = "../images/doitac/";
 
-        Directory.CreateDirectory(Server.MapPath(ngay_Thang_Nam + thuMuc));
-        string fileSave = ngay_Thang_Nam + thuMuc + "/" + fileName;
+        Directory.CreateDirectory(Server.MapPath(thuMucAnh + thuMuc));
+        string fileSave = thuMucAnh + thuMuc + "/" + fileName;
         string filePath = Server.MapPath(fileSave);
         // Writes a 220-wide copy under images/doitac and a 150-wide copy under thumb, both read
         // from the same uploaded stream.
@@ -161,9 +161,9 @@ public partial class quantri_DoiTac : System.Web.UI.Page
         ViewState["AnhDaiDien"] = null;
         // When the partner being edited had this logo, its record drops it at once, so neither
         // a save nor a cancel leaves it pointing at the deleted files.
-        if (ViewState["HTTT_ID"] != null)
+        if (ViewState["DT_ID"] != null)
         {
-            DoiTac doitac = DoiTac_BLL.LayRaTheoID(long.Parse(ViewState["HTTT_ID"].ToString()));
+            DoiTac doitac = DoiTac_BLL.LayRaTheoID(long.Parse(ViewState["DT_ID"].ToString()));
             if (doitac.Anh == anh)
             {
                 doitac.Anh = null;

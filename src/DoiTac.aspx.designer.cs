@@ -16,5 +16,5 @@ public partial class quantri_DoiTac {
     protected global::System.Web.UI.WebControls.TextBox txtWebsite;
     protected global::System.Web.UI.WebControls.TextBox txtSTT;
     protected global::System.Web.UI.WebControls.Literal ltlMessage;
-    protected global::System.Web.UI.WebControls.Repeater rpt_HTTT;
+    protected global::System.Web.UI.WebControls.Repeater rpt_DT;
 }

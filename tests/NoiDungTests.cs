@@ -95,14 +95,14 @@ public class NoiDungTests(TrangWeb web)
         Assert.Equal($"{anh}\n1", web.Sql($"select Anh from DoiTac where Ten = 'Có {ma}'; select Anh is null from DoiTac where Ten = 'Không {ma}'"));
 
         string id = web.Sql($"select ID from DoiTac where Ten = 'Có {ma}'");
-        trang = web.Gui(trang, new(), "sua_HTTT", id);
+        trang = web.Gui(trang, new(), "sua_DT", id);
         Assert.Equal(("Có " + ma, "a.vn", "1"), (trang.GiaTri("txt_Ten"), trang.GiaTri("txtWebsite"), trang.GiaTri("txtSTT")));
         trang = web.Gui(trang, new() { ["btn_XoaAnh"] = "Xóa ảnh" });
         Assert.False(File.Exists(lon) || File.Exists(nho));
         trang = web.Gui(trang, new() { ["txtSTT"] = "5", ["btn_LuuLai"] = "Lưu lại" });
         Assert.True(trang.Co("Sửa thành công!"));
         Assert.Equal("5|", web.Sql($"select SoThuTu, Anh from DoiTac where ID = {id}"));
-        web.Gui(trang, new(), "xoa_HTTT", id);
+        web.Gui(trang, new(), "xoa_DT", id);
         Assert.Equal("0", web.Sql($"select count(*) from DoiTac where ID = {id}"));
     }
 
