@@ -43,7 +43,7 @@ public partial class quantri_ChiTietSanPham : System.Web.UI.Page
         long id = long.Parse(Request.QueryString["ID"].ToString());
         SanPham tm = SanPham_BLL.LayRaTheoID(id);
         //delete file
-        string _path_thumb_oldFile = Server.MapPath("../images/sanpham/thumb/" + tm.AnhDaiDien); ;
+        string _path_thumb_oldFile = Server.MapPath("../images/sanpham/thumb/" + tm.AnhDaiDien);
         string _path_oldFile = Server.MapPath("../images/sanpham/" + tm.AnhDaiDien);
         if (tm.AnhDaiDien != "noimage.jpg")
         {

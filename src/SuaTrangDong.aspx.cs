@@ -12,8 +12,8 @@ public partial class quantri_SuaTrangDong : System.Web.UI.Page
     {     
         if (Request.QueryString["ten"] != null)
         {
-            string FileName = Request.QueryString["ten"].ToString();
-            TrangDong _trangdong = TrangDong_BLL.LayRaTheoID(FileName);
+            string khoa = Request.QueryString["ten"].ToString();
+            TrangDong _trangdong = TrangDong_BLL.LayRaTheoID(khoa);
             this.ltlTieuDe.Text = _trangdong.TieuDe;
             if (!this.Page.IsPostBack)
             {
@@ -28,16 +28,16 @@ public partial class quantri_SuaTrangDong : System.Web.UI.Page
     }
     protected void btnLuuLai_Click(object sender, EventArgs e)
     {
-        string FileName = Request.QueryString["ten"].ToString();
-        TrangDong _trangdong = TrangDong_BLL.LayRaTheoID(FileName);
+        string khoa = Request.QueryString["ten"].ToString();
+        TrangDong _trangdong = TrangDong_BLL.LayRaTheoID(khoa);
         _trangdong.ChiTiet = this.txt_ThongTinChiTiet.Value;
         TrangDong_BLL.Sua(_trangdong);
-        Response.Redirect("TrangDong.aspx?ten=" + FileName);
+        Response.Redirect("TrangDong.aspx?ten=" + khoa);
 
     }
     protected void btnHuyBo_Click(object sender, EventArgs e)
     {
-        string FileName = Request.QueryString["ten"].ToString();
-        Response.Redirect("TrangDong.aspx?ten=" + FileName);
+        string khoa = Request.QueryString["ten"].ToString();
+        Response.Redirect("TrangDong.aspx?ten=" + khoa);
     }
 }

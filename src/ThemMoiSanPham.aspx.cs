@@ -93,24 +93,24 @@ public partial class quantri_ThemMoiSanPham : System.Web.UI.Page
 
     protected void btnUpload_Click(object sender, EventArgs e)
     {
-        string _file_Extension = Guid.NewGuid().ToString() + System.IO.Path.GetExtension(ful_Anh.FileName);
+        string _file_Name = Guid.NewGuid().ToString() + System.IO.Path.GetExtension(ful_Anh.FileName);
 
-        DateTime dtFileName = DateTime.Now;
-        string strFileName = String.Format("{0:dd-MM-yyyy}", dtFileName);
+        DateTime dtNow = DateTime.Now;
+        string strThuMuc = String.Format("{0:dd-MM-yyyy}", dtNow);
 
-        System.IO.Directory.CreateDirectory(Server.MapPath("../images/sanpham/" + strFileName));
-        string _path = "../images/sanpham/" + strFileName + "/" + _file_Extension;
-        string _path_thumb = Server.MapPath(_path); ;
-        ThaoTacVoiAnh.ResizeFromStream(_path_thumb, 540, ful_Anh.FileContent);
+        System.IO.Directory.CreateDirectory(Server.MapPath("../images/sanpham/" + strThuMuc));
+        string _path = "../images/sanpham/" + strThuMuc + "/" + _file_Name;
+        string _path_server = Server.MapPath(_path);
+        ThaoTacVoiAnh.ResizeFromStream(_path_server, 540, ful_Anh.FileContent);
 
-        System.IO.Directory.CreateDirectory(Server.MapPath("../images/sanpham/thumb/" + strFileName));
-        string _path_new = "../images/sanpham/thumb/" + strFileName + "/" + _file_Extension;
-        _path_thumb = Server.MapPath(_path_new); ;
-        ThaoTacVoiAnh.ResizeFromStream(_path_thumb, 150, ful_Anh.FileContent);
+        System.IO.Directory.CreateDirectory(Server.MapPath("../images/sanpham/thumb/" + strThuMuc));
+        string _path_thumb = "../images/sanpham/thumb/" + strThuMuc + "/" + _file_Name;
+        _path_server = Server.MapPath(_path_thumb);
+        ThaoTacVoiAnh.ResizeFromStream(_path_server, 150, ful_Anh.FileContent);
 
         ful_Anh.FileContent.Close();
-        this.ViewState["AnhDaiDien"] = strFileName + "/" + _file_Extension;
-        this.img_Anh.ImageUrl = "../images/sanpham/thumb/" + strFileName + "/" + _file_Extension;
+        this.ViewState["AnhDaiDien"] = strThuMuc + "/" + _file_Name;
+        this.img_Anh.ImageUrl = "../images/sanpham/thumb/" + strThuMuc + "/" + _file_Name;
 
         this.ful_Anh.Visible = false;
         this.btnUpload.Visible = false;
@@ -118,9 +118,9 @@ public partial class quantri_ThemMoiSanPham : System.Web.UI.Page
     }
     protected void btn_XoaAnh_Click(object sender, EventArgs e)
     {
-        string _file_Extension_oldfile = this.ViewState["AnhDaiDien"].ToString();
-        string _path_thumb_oldFile = Server.MapPath("../images/sanpham/thumb/" + _file_Extension_oldfile);
-        string _path_oldFile = Server.MapPath("../images/sanpham/" + _file_Extension_oldfile);
+        string _file_Name_oldfile = this.ViewState["AnhDaiDien"].ToString();
+        string _path_thumb_oldFile = Server.MapPath("../images/sanpham/thumb/" + _file_Name_oldfile);
+        string _path_oldFile = Server.MapPath("../images/sanpham/" + _file_Name_oldfile);
         System.IO.File.Delete(_path_thumb_oldFile);
         System.IO.File.Delete(_path_oldFile);
         this.ViewState["AnhDaiDien"] = null;
