@@ -41,11 +41,11 @@ public partial class quantri_ChiTietSanPham : System.Web.UI.Page
     protected void btn_Xoa_Click(object sender, EventArgs e)
     {
         long id = long.Parse(Request.QueryString["ID"].ToString());
-        SanPham tm = SanPham_BLL.LayRaTheoID(id);
+        SanPham sanPham = SanPham_BLL.LayRaTheoID(id);
         //delete file
-        string _path_thumb_oldFile = Server.MapPath("../images/sanpham/thumb/" + tm.AnhDaiDien);
-        string _path_oldFile = Server.MapPath("../images/sanpham/" + tm.AnhDaiDien);
-        if (tm.AnhDaiDien != "noimage.jpg")
+        string _path_thumb_oldFile = Server.MapPath("../images/sanpham/thumb/" + sanPham.AnhDaiDien);
+        string _path_oldFile = Server.MapPath("../images/sanpham/" + sanPham.AnhDaiDien);
+        if (sanPham.AnhDaiDien != "noimage.jpg")
         {
             if (System.IO.File.Exists(_path_thumb_oldFile))
                 System.IO.File.Delete(_path_thumb_oldFile);

@@ -6,7 +6,7 @@ using System.IO;
 
 public partial class quantri_ThemMoiTinTuc : System.Web.UI.Page
 {
-    #region Xu ly bien co
+    #region Load du lieu
 
     protected void Page_Load(object sender, EventArgs e)
     {
