@@ -105,7 +105,7 @@ public partial class quantri_SuaSanPham : System.Web.UI.Page
         else { SanPham_BLL.ThemVaoLoaiSanPhamMoi(id, false); }
         // Defaults to price 0 with currency ID 1, which stays when "contact" is checked or no
         // price is given.
-        _sanpham.GiaBan =new decimal(0);
+        _sanpham.GiaBan = 0;
         _sanpham.DonViTienTeID = 1;
         if(!chk_LienHe.Checked && !string.IsNullOrEmpty(txt_GiaBan.Text))
         {

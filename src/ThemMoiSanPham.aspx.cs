@@ -48,8 +48,7 @@ public partial class quantri_ThemMoiSanPham : System.Web.UI.Page
             System.Globalization.NumberStyles styles = System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowThousands;
             System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo("vi-VN");
 
-            decimal gbdecimal = decimal.Parse(this.txt_GiaBan.Text, styles, culture);
-            _sanpham.GiaBan = gbdecimal;
+            _sanpham.GiaBan = decimal.Parse(this.txt_GiaBan.Text, styles, culture);
             _sanpham.DonViTienTeID = int.Parse(this.ddl_DonViTienTe.SelectedValue);
         }
         _sanpham.ThongTinChiTiet = this.txt_ThongTinChiTiet.Value;
